@@ -27,9 +27,11 @@ namespace CustomControls.Editors
 			IWindowsFormsEditorService service = provider==null ? null : (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
 			if(service!=null && value is IList)
 			{
-				CustomCollectionEditorForm form = CreateForm();
-				form.Collection = (IList)value;
-				service.ShowDialog(form);
+				using(CustomCollectionEditorForm form = CreateForm())
+				{
+					form.Collection = (IList)value;
+					service.ShowDialog(form);
+				}
 			}
 			return value;
 		}
