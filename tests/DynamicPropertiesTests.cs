@@ -65,7 +65,8 @@ public class DynamicPropertiesTests : IDisposable
         Assert.Equal("Adresa companiei", Shown(Company)["Address"].Description);
         list.SelectedIndex = 0;
         Assert.Equal("Address", Shown(Company)["Address"].DisplayName);
-        Assert.Equal("Address", Shown(Company)["Address"].Description);
+        Assert.Equal("", Shown(Company)["Address"].Description);
+        Assert.Equal("", Shown(Company.Employees[0])["Age"].Description);
     }
 
     [Fact]

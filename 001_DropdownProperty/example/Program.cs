@@ -6,6 +6,7 @@ namespace Example
     // A form with a DropdownPropertyControl and a PropertyGrid showing it, as a designer would.
     public static class Program
     {
+        [System.STAThread]
         public static void Main()
         {
             DropdownPropertyControl control = new DropdownPropertyControl();

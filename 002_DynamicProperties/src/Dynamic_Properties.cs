@@ -80,12 +80,11 @@ namespace DynamicProperties
 		{
 			#region Dynamic Properties
 			// Description keys carry the suffix "_Descr", so the name "Age" looks up "Age_Descr".
-			// When that key is missing the fallback goes through GetLocalizedName, not
-			// GetLocalizedDescription.
+			// When that key is missing the base gives the property's own description.
 			if(Dictionary.Translate(Description+"_Descr")!=null)
 				return Dictionary.Translate(Description+"_Descr");
 			else
-				return base.GetLocalizedName (Description);
+				return base.GetLocalizedDescription (Description);
 			#endregion
 		}
 		#endregion
@@ -204,7 +203,7 @@ namespace DynamicProperties
 			if(Dictionary.Translate(Description+"_Descr")!=null)
 				return Dictionary.Translate(Description+"_Descr");
 			else
-				return base.GetLocalizedName (Description);
+				return base.GetLocalizedDescription (Description);
 			#endregion
 		}
 		#endregion

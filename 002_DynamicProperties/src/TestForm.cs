@@ -50,6 +50,7 @@ namespace DynamicProperties
 		}
 
 		#region Main
+		[STAThread]
 		public static void Main()
 		{
 			

@@ -39,9 +39,10 @@ namespace CustomControls.BaseClasses
 		{
 			return name;
 		}
+		// The description that the property itself declares.
 		public virtual string GetLocalizedDescription(string name)
 		{
-			return name;
+			return TypeDescriptor.GetProperties(this, true)[name].Description;
 		}
 
 		// Worked out anew at each call, so a changed command or culture shows on the next refresh.
