@@ -36,7 +36,7 @@ namespace DynamicProperties
 
 
 		#region "ISite" members
-		private System.ComponentModel.ISite _curISBNSite;
+		private System.ComponentModel.ISite _Site;
 		#endregion
 
 		#region "Constructors"
@@ -151,11 +151,11 @@ namespace DynamicProperties
 		{
 			get
 			{
-				return _curISBNSite;
+				return _Site;
 			}
 			set
 			{
-				_curISBNSite = value;
+				_Site = value;
 			}
 		}
 		#endregion
@@ -430,7 +430,7 @@ namespace DynamicProperties
 
 
 		#region "ISite" members
-		private System.ComponentModel.ISite _curISBNSite;
+		private System.ComponentModel.ISite _Site;
 		#endregion
 
 		#region "Constructors"
@@ -458,11 +458,11 @@ namespace DynamicProperties
 		{
 			get
 			{
-				return _curISBNSite;
+				return _Site;
 			}
 			set
 			{
-				_curISBNSite = value;
+				_Site = value;
 			}
 		}
 		#endregion
