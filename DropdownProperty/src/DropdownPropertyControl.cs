@@ -37,26 +37,24 @@ namespace DropdownProperty
         {
             get
             {
-                // Return current value of the _option private variable, if it is
+                // Return current value of the _SelectedOption private variable, if it is
                 // not null.  Otherwise, return the default value.
-                // (Note:  Do not use the Option property in Get or Set procedures!)
-                string returnPropertyValue = "";
+                // (Note:  Do not use the OptionList property in Get or Set procedures!)
                 // The first option is the default. Until NumberOfDynamicOptions has been set, that
                 // slot still holds null, so null is returned.
                 if (_SelectedOption == null)
                 {
-                    returnPropertyValue = GlobalClass.OptionStringArray[0];
+                    return GlobalClass.OptionStringArray[0];
                 }
                 else
                 {
-                    returnPropertyValue = _SelectedOption;
+                    return _SelectedOption;
                 }
-                return returnPropertyValue;
             }
             set
             {
-                // Store new value in the _Option private variable.
-                // (Note:  Do not use the Option property in Get or Set procedures!)
+                // Store new value in the _SelectedOption private variable.
+                // (Note:  Do not use the OptionList property in Get or Set procedures!)
                 _SelectedOption = value;
             }
         }
